@@ -805,9 +805,9 @@ namespace GoScan
 		//-----------------------------------------------------------------
 		private bool QualifyDriveLetter(string sDrive)
 		{
-			// Stays false unless a drive root matches. string.Equals is ordinal and
-			// case-sensitive, so "c:\" in the configuration does not match "C:\" and gets
-			// rewritten.
+			// Stays false unless a drive root begins the configured prefix: "C:\" on Windows, "/"
+			// where the only root is "/". The test is ordinal and case-sensitive, so "c:\" in the
+			// configuration does not match "C:\" and gets rewritten.
 			bool fSaveDrive = false;
 			// Get list of drives on machine
 			DriveInfo[] drives = DriveInfo.GetDrives();
@@ -815,7 +815,7 @@ namespace GoScan
 			// Loop through to see if we get a match
 			for(int x = 0; x < drives.Length; x++)
 			{
-				if(drives[x].RootDirectory.Name.Equals(sDrive))
+				if(sDrive.StartsWith(drives[x].RootDirectory.Name, StringComparison.Ordinal))
 				{
 					fSaveDrive = true;
 				}
