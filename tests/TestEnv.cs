@@ -100,6 +100,7 @@ namespace GoScan.Tests
 	public sealed class Dialogs : IDisposable
 	{
 		public readonly List<string> Messages = new List<string>();
+		public readonly List<string> Forms = new List<string>();
 		private readonly Queue<Action<Form>> m_Answers = new Queue<Action<Form>>();
 		private readonly Timer m_Timer = new Timer { Interval = 50 };
 		private readonly HashSet<Form> m_Seen = new HashSet<Form>();
@@ -117,6 +118,7 @@ namespace GoScan.Tests
 			{
 				if (!f.Modal || !f.Visible || m_Seen.Contains(f)) continue;
 				m_Seen.Add(f);
+				Forms.Add(f.GetType().Name);
 				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				if (text != null) Messages.Add((string)text.GetValue(f));
 				Action<Form> answer = m_Answers.Count > 0 ? m_Answers.Dequeue() : Button("OK");
