@@ -15,6 +15,7 @@ namespace GoScan.Tests
 	public class TestEnv
 	{
 		public readonly string Root, Temp, ImageDir, HotFolder, Sources;
+		private static int s_iSheet;
 
 		public TestEnv(int threshold = 0, string ftp = "")
 		{
@@ -41,7 +42,7 @@ namespace GoScan.Tests
 			string dir = Path.Combine(Sources, name);
 			Directory.CreateDirectory(dir);
 			for (int i = 0; i < sheets.Length; i++)
-				sheets[i].Save(Path.Combine(dir, "sheet" + i.ToString("D3") + ".png"), System.Drawing.Imaging.ImageFormat.Png);
+				sheets[i].Save(Path.Combine(dir, "sheet" + (s_iSheet++).ToString("D5") + ".png"), System.Drawing.Imaging.ImageFormat.Png);
 			return dir;
 		}
 

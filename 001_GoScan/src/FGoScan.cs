@@ -1048,10 +1048,11 @@ namespace GoScan
 			// ie.. 5 pages double sided = 10 faces...
 			ClientInfo.PagesToScan = (devSet.IsDblPageSel) ? (iCount * 2) : iCount;
 			                        
-			// If demo limit is reached - exit demo.
+			// If demo limit is reached - exit demo, without acquiring.
 			if(CheckCrippledCount())
 			{
 				Application.Exit();
+				return;
 			}
 			// The scan button stays disabled until SaveImageFull re-enables it after PostScan, or
 			// until the error branch below does.
