@@ -32,6 +32,9 @@ namespace GoScan.Tests
 				"[Global]\nImageDir=" + ImageDir + "\nHotFolderDir=" + HotFolder + "\n[Server]\nHelp=http://localhost/help\n" + ftp +
 				"\n[HotFolder]\nImageProcessingThreshold=" + threshold + "\nPollingInterval=3\n");
 			File.Delete(Path.Combine(Application.StartupPath, "GoScan.lic"));
+			// GoScan looks beside the program that started it: under dotnet test, the test host.
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CoverSheetSettings.mdb"),
+				Path.Combine(Application.StartupPath, "CoverSheetSettings.mdb"), true);
 		}
 
 		/// <summary>
@@ -102,6 +105,7 @@ namespace GoScan.Tests
 	{
 		public readonly List<string> Messages = new List<string>();
 		public readonly List<string> Forms = new List<string>();
+		public readonly List<string> Captions = new List<string>();
 		private readonly Queue<Action<Form>> m_Answers = new Queue<Action<Form>>();
 		private readonly Timer m_Timer = new Timer { Interval = 50 };
 		private readonly HashSet<Form> m_Seen = new HashSet<Form>();
@@ -118,12 +122,19 @@ namespace GoScan.Tests
 			foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
 			{
 				if (!f.Modal || !f.Visible || m_Seen.Contains(f)) continue;
-				m_Seen.Add(f);
+				m_Seen.Add(f); 
 				Forms.Add(f.GetType().Name);
+				Captions.Add(f.Text);
 				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				if (text != null) Messages.Add((string)text.GetValue(f));
 				Action<Form> answer = m_Answers.Count > 0 ? m_Answers.Dequeue() : Button("OK");
-				answer(f);
+				// Answered from the dialog's own loop, so that dialogs the answer brings up are
+				// answered in turn.
+				f.BeginInvoke((Action)(() =>
+				{
+					try { answer(f); }
+					catch (Exception ex) { Messages.Add("ERROR " + ex); f.Close(); }
+				}));
 				return;
 			}
 		}

@@ -403,7 +403,7 @@ namespace GoScan
         {
             try
             {
-                vsTwain.sourceIndex = cboScanners.SelectedIndex - 1;
+                vsTwain.sourceIndex = cboScanners.SelectedIndex;
                 if (vsTwain.OpenDataSource() == 1 && ValidateDevice() == false)
                 {
                     cboScanners.Items.RemoveAt(cboScanners.SelectedIndex);
