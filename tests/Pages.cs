@@ -26,5 +26,17 @@ namespace GoScan.Tests
 			}
 			return page;
 		}
+
+		/// <summary>
+		/// A sheet of dark lines and no barcode.
+		/// </summary>
+		public static Bitmap Text()
+		{
+			Bitmap page = Sheet();
+			using (Graphics g = Graphics.FromImage(page))
+				for (int y = 10; y < page.Height; y += 12)
+					g.FillRectangle(Brushes.Black, 20, y, 300, 4);
+			return page;
+		}
 	}
 }
