@@ -1277,14 +1277,15 @@ namespace GoScan
 						// Instantiate required objects
 						VintaSoft.Tiff.VSTiff oScratch = new VintaSoft.Tiff.VSTiff(sScratch);
 						oScratch.Register("Sample Licensee","licensee@mail.example", "VSTIFF-REGISTRATION-KEY-PLACEHOLDER");
-						// Each page is copied alone into the scratch TIFF so IsBlankImage can test
+						// Each page is copied alone into the scratch TIFF, read back through a stream
+						// (not by path, which libgdiplus would not map), so IsBlankImage can test
 						// it. It goes into the sub-document unless blank-page discarding is on and
 						// the page is blank. The scratch file is then disposed, deleted and
 						// recreated for the next page.
 						for(j = iOffset; j < (iOffset + iRelPageCount); j++)
 						{
 							oVsTif.SaveImage(j, sScratch);
-							oScratch.image = Image.FromFile(sScratch); 
+							oScratch.image = Image.FromStream(new MemoryStream(File.ReadAllBytes(sScratch)));
 							if(!devSet.DiscardBlankPages || !oScratch.IsBlankImage((float)devSet.NoiseLevel))
 							{
 								if(!oSubDoc.AddImage(oVsTif.GetImage(j)))
@@ -1338,17 +1339,17 @@ namespace GoScan
 					}
 				}
 
-				// Move master tiff to configured destination
-				string sDestDSN = TmpZone + "\\" + Path.GetFileName(sDSN);
-				// The master moves from the hot folder into TmpZone, so the sweep below delivers
-				// it with the sub-documents. This move exists only in the cover-sheet branch;
-				// otherwise the dropped file stays in the hot folder.
-				if(IsFile(sDestDSN))
-				{
-					File.Delete(sDestDSN);
-				}
-				File.Move(sDSN, sDestDSN);
 			}
+			// Move master tiff to configured destination
+			string sDestDSN = TmpZone + "\\" + Path.GetFileName(sDSN);
+			// The master moves from the hot folder into TmpZone, with or without a cover sheet, so
+			// the sweep below delivers it (with the sub-documents) and the next poll does not
+			// charge it again.
+			if(IsFile(sDestDSN))
+			{
+				File.Delete(sDestDSN);
+			}
+			File.Move(sDSN, sDestDSN);
 			// Clean up Master Tif
 			oVsTif.Dispose();
 			// The transmission message is logged only when an FTP server is configured and FTP is
