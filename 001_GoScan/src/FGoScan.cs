@@ -1622,16 +1622,17 @@ namespace GoScan
 		//-----------------------------------------------------------------
 		private long GetByteCount(string DSN)
 		{
-			// Looks for a directory entry whose FullName equals the given path exactly, using
-			// ordinal comparison. Returns 0 when nothing matches, for example for a relative path,
-			// and FTPSession then skips the upload.
+			// Looks in the path's folder for the entry whose name equals the path's file name,
+			// using ordinal comparison (a FullName compare misses where the path was joined with
+			// "\\" and the platform separates with "/"). Returns 0 when nothing matches, and
+			// FTPSession then skips the upload.
 			long lByteCnt = 0;
 			string basePath = Path.GetDirectoryName(DSN);
 			DirectoryInfo dirInfo = new DirectoryInfo(basePath);
 			FileInfo[] fileList = dirInfo.GetFiles();
 			foreach(FileInfo fInfo in fileList)
 			{
-				if(fInfo.FullName.Equals(DSN))
+				if(fInfo.Name.Equals(Path.GetFileName(DSN)))
 				{
 					lByteCnt = fInfo.Length;
 					break;
