@@ -15,18 +15,7 @@ namespace GoScan.Tests
 		private static FGoScan Open(TestEnv env)
 		{
 			env.Source("Scanner", Pages.Text());
-			FGoScan f = TestEnv.StartGoScan();
-			f.Show();
-			Application.DoEvents();
-			return f;
-		}
-
-		private static void Scan(TestEnv env, FGoScan f)
-		{
-			env.Source("Scanner", Pages.Text());
-			TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1").OpenDataSource();
-			using (new Dialogs(Dialogs.Button("No")))
-				TestEnv.Call(f, "pbScan_Click", f, EventArgs.Empty);
+			return TestEnv.ShowGoScan();
 		}
 
 		[Fact]
@@ -48,8 +37,7 @@ namespace GoScan.Tests
 				TestEnv.Call(f, "tsmiFTPOn_Click", f, EventArgs.Empty);
 				Assert.True(TestEnv.Get<MenuItem>(f, "miFTPOn").Checked);
 				Assert.Equal("On", TestEnv.Get<ToolStripDropDownButton>(f, "ftpToggle").Text);
-				using (new Dialogs(Dialogs.Button("No")))
-					TestEnv.Call(f, "pbScan_Click", f, EventArgs.Empty);
+				TestEnv.Scan(f);
 				Assert.Equal(new[] { "1001-0001-0001-MASTER.receipt", "1001-0001-0001-MASTER.tif" },
 					Directory.GetFiles(served).Select(Path.GetFileName).OrderBy(n => n).ToArray());
 				Assert.Empty(Directory.GetFiles(env.ImageDir));
@@ -59,7 +47,8 @@ namespace GoScan.Tests
 
 				TestEnv.Call(f, "tsmiFTPOff_Click", f, EventArgs.Empty);
 				Assert.True(TestEnv.Get<ToolStripMenuItem>(f, "tsmiFTPOff").Checked);
-				Scan(env, f);
+				env.Feed(f, Pages.Text());
+				TestEnv.Scan(f);
 				Assert.Equal(2, Directory.GetFiles(env.ImageDir).Length);
 				f.Dispose();
 			}

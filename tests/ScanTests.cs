@@ -8,26 +8,12 @@ namespace GoScan.Tests
 {
 	public class ScanTests
 	{
-		private static FGoScan Open(TestEnv env)
-		{
-			FGoScan f = TestEnv.StartGoScan();
-			f.Show();
-			Application.DoEvents();
-			return f;
-		}
-
-		private static void Scan(FGoScan f, params Action<Form>[] answers)
-		{
-			using (Dialogs d = new Dialogs(new[] { Dialogs.Button("No") }.Concat(answers).ToArray()))
-				TestEnv.Call(f, "pbScan_Click", f, EventArgs.Empty);
-		}
-
 		[Fact]
 		public void ChoosingScannerAppliesDefaultsAndProbesDevice()
 		{
 			TestEnv env = new TestEnv();
 			env.Source("Flatbed", Pages.Sheet("A"));
-			FGoScan f = Open(env);
+			FGoScan f = TestEnv.ShowGoScan();
 			AxVSTWAINLib.AxVintaSoftTwain tw = TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1");
 			Assert.Equal(1, TestEnv.Get<ComboBox>(f, "cboScanners").SelectedIndex);
 			Assert.Equal(VSTWAINLib.enumPixelType.ptBW, tw.pixelType);
@@ -50,7 +36,7 @@ namespace GoScan.Tests
 			TestEnv env = new TestEnv();
 			env.Source("Camera One", Pages.Sheet("A"));
 			env.Source("Scanner Two", Pages.Sheet("A"));
-			FGoScan f = Open(env);
+			FGoScan f = TestEnv.ShowGoScan();
 			ComboBox cbo = TestEnv.Get<ComboBox>(f, "cboScanners");
 			cbo.SelectedIndex = 1;
 			Assert.Contains("Invalid TWAIN Device deleted - removing from list!", TestEnv.Status(f));
@@ -63,8 +49,8 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			env.Source("Scanner", Pages.Sheet("A"), Pages.Sheet("B"), Pages.Sheet("C"));
-			FGoScan f = Open(env);
-			Scan(f);
+			FGoScan f = TestEnv.ShowGoScan();
+			TestEnv.Scan(f);
 			string master = Path.Combine(env.ImageDir, "1001-0001-0003-MASTER.tif");
 			Assert.True(File.Exists(master));
 			using (new Dialogs())
@@ -93,7 +79,7 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			env.Source("Scanner", Pages.Sheet("A"));
-			FGoScan f = Open(env);
+			FGoScan f = TestEnv.ShowGoScan();
 			AxVSTWAINLib.AxVintaSoftTwain tw = TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1");
 			FDeviceSettings dev = TestEnv.Get<FDeviceSettings>(f, "devSet");
 			using (new Dialogs(dlg =>
@@ -125,7 +111,7 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			string src = env.Source("Scanner", Pages.Sheet("A"), Pages.Sheet("B"), Pages.Sheet("C"));
-			FGoScan f = Open(env);
+			FGoScan f = TestEnv.ShowGoScan();
 			TestEnv.Get<TextBox>(f, "txtPageCount").Text = "2";
 			using (Dialogs d = new Dialogs(Dialogs.Button("No"), Dialogs.Button("Discard")))
 			{
@@ -135,9 +121,8 @@ namespace GoScan.Tests
 			Assert.Contains("Current scanned batch aborted.", TestEnv.Status(f));
 			Assert.Empty(Directory.GetFiles(env.ImageDir));
 
-			env.Source("Scanner", Pages.Sheet("D"), Pages.Sheet("E"), Pages.Sheet("F"));
-			TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1").OpenDataSource();
-			Scan(f, Dialogs.Button("Keep"));
+			env.Feed(f, Pages.Sheet("D"), Pages.Sheet("E"), Pages.Sheet("F"));
+			TestEnv.Scan(f, Dialogs.Button("Keep"));
 			Assert.True(File.Exists(Path.Combine(env.ImageDir, "1001-0001-0003-MASTER.tif")));
 			f.Dispose();
 		}
@@ -147,8 +132,8 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			env.Source("Scanner");
-			FGoScan f = Open(env);
-			Scan(f);
+			FGoScan f = TestEnv.ShowGoScan();
+			TestEnv.Scan(f);
 			Assert.Contains("Please load scanner with paper.", TestEnv.Status(f));
 			Assert.Empty(Directory.GetFiles(env.ImageDir));
 			f.Dispose();
@@ -159,14 +144,14 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			env.Source("Scanner", Pages.Sheet("A"));
-			FGoScan f = Open(env);
+			FGoScan f = TestEnv.ShowGoScan();
 			string other = Path.Combine(env.Root, "elsewhere");
 			Directory.CreateDirectory(other);
 			TestEnv.Get<FolderBrowserDialog>(f, "fbImageDir").SelectedPath = other;
 			using (new Dialogs(Dialogs.Button("OK")))
 				TestEnv.Call(f, "miImageDir_Click", f, EventArgs.Empty);
 			Assert.Equal(other, new CIni().ImageDir);
-			Scan(f);
+			TestEnv.Scan(f);
 			Assert.True(File.Exists(Path.Combine(other, "1001-0001-0001-MASTER.tif")));
 			f.Dispose();
 		}
@@ -177,11 +162,10 @@ namespace GoScan.Tests
 			TestEnv env = new TestEnv();
 			env.Source("Scanner", Pages.Sheet("A"));
 			new CDsn().IncrementCrippledCount(500);
-			FGoScan f = Open(env);
-			Scan(f);
+			FGoScan f = TestEnv.ShowGoScan();
+			TestEnv.Scan(f);
 			Assert.True(File.Exists(Path.Combine(env.ImageDir, "1001-0001-0001-MASTER.tif")));
-			env.Source("Scanner", Pages.Sheet("B"));
-			TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1").OpenDataSource();
+			env.Feed(f, Pages.Sheet("B"));
 			using (Dialogs d = new Dialogs(Dialogs.Button("No")))
 			{
 				TestEnv.Call(f, "pbScan_Click", f, EventArgs.Empty);

@@ -17,9 +17,7 @@ namespace GoScan.Tests
 		{
 			env.Source("Scanner", Pages.Sheet("STATIC1", "V1", "V2"));
 			CoverSheetTests.Seed("1:Sheet");
-			FGoScan f = TestEnv.StartGoScan();
-			f.Show();
-			Application.DoEvents();
+			FGoScan f = TestEnv.ShowGoScan();
 			CoverSheetTests.Open(f, cs =>
 			{
 				TestEnv.Get<ComboBox>(cs, "cboScanners").SelectedIndex = 0;
@@ -28,14 +26,6 @@ namespace GoScan.Tests
 				TestEnv.Get<Button>(cs, "cmdOK").PerformClick();
 			});
 			return f;
-		}
-
-		private static void ScanBatch(TestEnv env, FGoScan f, params System.Drawing.Bitmap[] sheets)
-		{
-			env.Source("Scanner", sheets);
-			TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1").OpenDataSource();
-			using (new Dialogs())
-				TestEnv.Call(f, "pbScan_Click", f, EventArgs.Empty);
 		}
 
 		internal static int PagesOf(string file)
@@ -60,7 +50,8 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			FGoScan f = WithCoverSheet(env);
-			ScanBatch(env, f, Batch());
+			env.Feed(f, Batch());
+			TestEnv.Scan(f);
 			string[] files = Directory.GetFiles(env.ImageDir).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 			Assert.Equal(new[] { "1001-0001-0003-1.receipt", "1001-0001-0003-1.tif", "1001-0001-0003-1.xml",
 				"1001-0001-0004-4.receipt", "1001-0001-0004-4.tif", "1001-0001-0004-4.xml",
@@ -79,7 +70,8 @@ namespace GoScan.Tests
 			TestEnv env = new TestEnv();
 			FGoScan f = WithCoverSheet(env);
 			TestEnv.Get<FDeviceSettings>(f, "devSet").DiscardBlankPages = true;
-			ScanBatch(env, f, Batch());
+			env.Feed(f, Batch());
+			TestEnv.Scan(f);
 			Assert.Equal(7, PagesOf(Path.Combine(env.ImageDir, "1001-0001-0007-MASTER.tif")));
 			Assert.Equal(3, PagesOf(Path.Combine(env.ImageDir, "1001-0001-0004-4.tif")));
 			f.Dispose();
@@ -90,7 +82,8 @@ namespace GoScan.Tests
 		{
 			TestEnv env = new TestEnv();
 			FGoScan f = WithCoverSheet(env);
-			ScanBatch(env, f, Pages.Sheet("X1"), Pages.Text());
+			env.Feed(f, Pages.Sheet("X1"), Pages.Text());
+			TestEnv.Scan(f);
 			Assert.Equal(new[] { "1001-0001-0002-MASTER.receipt", "1001-0001-0002-MASTER.tif" },
 				Directory.GetFiles(env.ImageDir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
 			f.Dispose();

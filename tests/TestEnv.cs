@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -54,11 +55,6 @@ namespace GoScan.Tests
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
 		}
 
-		public static void Set(object o, string name, object value)
-		{
-			o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(o, value);
-		}
-
 		public static object Call(object o, string name, params object[] args)
 		{
 			foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
@@ -78,6 +74,35 @@ namespace GoScan.Tests
 			Application.DoEvents();
 			FillScanners(f, "VSTwain1");
 			return f;
+		}
+
+		/// <summary>
+		/// StartGoScan, shown: its Load picks the only scanner.
+		/// </summary>
+		public static FGoScan ShowGoScan()
+		{
+			FGoScan f = StartGoScan();
+			f.Show();
+			Application.DoEvents();
+			return f;
+		}
+
+		/// <summary>
+		/// Puts the sheets into the feeder of source "Scanner" and reopens it.
+		/// </summary>
+		public void Feed(FGoScan f, params System.Drawing.Bitmap[] sheets)
+		{
+			Source("Scanner", sheets);
+			Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1").OpenDataSource();
+		}
+
+		/// <summary>
+		/// Clicks the scan picture, answering No to the cover-sheet question, then the rest.
+		/// </summary>
+		public static void Scan(FGoScan f, params Action<Form>[] answers)
+		{
+			using (new Dialogs(new[] { Dialogs.Button("No") }.Concat(answers).ToArray()))
+				Call(f, "pbScan_Click", f, EventArgs.Empty);
 		}
 
 		public static void FillScanners(Form f, string twain)
@@ -119,7 +144,7 @@ namespace GoScan.Tests
 
 		private void Tick(object sender, EventArgs e)
 		{
-			foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+			foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
 			{
 				if (!f.Modal || !f.Visible || m_Seen.Contains(f)) continue;
 				m_Seen.Add(f); 
@@ -165,14 +190,6 @@ namespace GoScan.Tests
 		{
 			m_Timer.Stop();
 			m_Timer.Dispose();
-		}
-	}
-
-	internal static class FormsExt
-	{
-		public static IEnumerable<Form> Cast(this FormCollection forms)
-		{
-			foreach (Form f in forms) yield return f;
 		}
 	}
 }
