@@ -83,10 +83,22 @@ namespace GoScan.Tests
 		}
 
 		[Fact]
-		public void F9AndExit()
+		public void HelpLinkF9AndExit()
 		{
 			TestEnv env = new TestEnv();
+			string bin = Path.Combine(env.Root, "bin"), seen = Path.Combine(env.Root, "opened.txt");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + seen + "\n");
+			Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
 			FGoScan f = Open(env);
+			LinkLabel help = TestEnv.Get<LinkLabel>(f, "lnklblHelp");
+			TestEnv.Call(f, "lnklblHelp_LinkClicked", help, new LinkLabelLinkClickedEventArgs(help.Links[0]));
+			for (int i = 0; i < 50 && !File.Exists(seen); i++) Thread.Sleep(100);
+			Environment.SetEnvironmentVariable("PATH", path);
+			Assert.Equal("http://localhost/help", File.ReadAllText(seen).Trim());
+
 			using (Dialogs d = new Dialogs())
 			{
 				TestEnv.Call(f, "FGoScan_KeyDown", f, new KeyEventArgs(Keys.F9));

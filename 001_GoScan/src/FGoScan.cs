@@ -2013,8 +2013,12 @@ namespace GoScan
 		//-----------------------------------------------------------------
 		private void lnklblHelp_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			// Open Hyperlink associated with label
-			System.Diagnostics.Process.Start(e.Link.LinkData as string);	
+			// Open Hyperlink associated with label with the desktop's opener. Mono's shell execute
+			// finds none for a URL, so on Unix the opener, xdg-open, is named.
+			if(Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", e.Link.LinkData as string);
+			else
+				System.Diagnostics.Process.Start(e.Link.LinkData as string);	
 		}
 		//-----------------------------------------------------------------
 		/// <summary>
