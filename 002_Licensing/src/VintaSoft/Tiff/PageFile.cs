@@ -82,7 +82,10 @@ namespace VintaSoft.Tiff
             {
                 foreach (Image page in pages)
                 {
-                    WritePage(tif, new Bitmap(page));
+                    using (Bitmap bmp = new Bitmap(page))
+                    {
+                        WritePage(tif, bmp);
+                    }
                 }
             }
         }
@@ -125,23 +128,25 @@ namespace VintaSoft.Tiff
         /// </summary>
         public static bool IsBlank(Image image, float noiseLevel)
         {
-            Bitmap bmp = new Bitmap(image);
-            BitmapData bd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
-            byte[] row = new byte[bmp.Width * 3];
-            long dark = 0;
-            for (int y = 0; y < bmp.Height; y++)
+            using (Bitmap bmp = new Bitmap(image))
             {
-                System.Runtime.InteropServices.Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, row.Length);
-                for (int x = 0; x < row.Length; x += 3)
+                BitmapData bd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                byte[] row = new byte[bmp.Width * 3];
+                long dark = 0;
+                for (int y = 0; y < bmp.Height; y++)
                 {
-                    if (row[x] + row[x + 1] + row[x + 2] < 384)
+                    System.Runtime.InteropServices.Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, row.Length);
+                    for (int x = 0; x < row.Length; x += 3)
                     {
-                        dark++;
+                        if (row[x] + row[x + 1] + row[x + 2] < 384)
+                        {
+                            dark++;
+                        }
                     }
                 }
+                bmp.UnlockBits(bd);
+                return dark * 100.0 <= noiseLevel * (double)bmp.Width * bmp.Height;
             }
-            bmp.UnlockBits(bd);
-            return dark * 100.0 <= noiseLevel * (double)bmp.Width * bmp.Height;
         }
     }
 }
