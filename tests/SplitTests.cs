@@ -42,7 +42,7 @@ namespace GoScan.Tests
 		private static System.Drawing.Bitmap[] Batch()
 		{
 			return new[] { Pages.Sheet("STATIC1", "A1", "A2"), Pages.Text(), Pages.Text(),
-				Pages.Sheet("STATIC1", "B1", "B2"), Pages.Text(), Pages.Sheet(), Pages.Text() };
+				Pages.Sheet("STATIC1", "B1", "A2"), Pages.Text(), Pages.Sheet(), Pages.Text() };
 		}
 
 		[Fact]
@@ -60,7 +60,7 @@ namespace GoScan.Tests
 			Assert.Equal(3, PagesOf(Path.Combine(env.ImageDir, "1001-0001-0003-1.tif")));
 			Assert.Equal(4, PagesOf(Path.Combine(env.ImageDir, "1001-0001-0004-4.tif")));
 			Assert.Equal("Field-1=STATIC1,Field-2=A1,Field-3=A2", Fields(Path.Combine(env.ImageDir, "1001-0001-0003-1.xml")));
-			Assert.Equal("Field-1=B1,Field-2=B2", Fields(Path.Combine(env.ImageDir, "1001-0001-0004-4.xml")));
+			Assert.Equal("Field-1=STATIC1,Field-2=B1,Field-3=A2", Fields(Path.Combine(env.ImageDir, "1001-0001-0004-4.xml")));
 			f.Dispose();
 		}
 

@@ -167,7 +167,8 @@ namespace GoScan
 		private FHotFolderSettings hfs	= new FHotFolderSettings();
 		/// <summary>
 		/// Filled from the cover-sheet dialog. Its values, in key order, are the XML element names,
-		/// and the k-th value is paired with the k-th distinct barcode counted from the split page.
+		/// and the k-th value is paired with the k-th barcode counted from the split page (in the
+		/// hot-folder path, the k-th distinct one).
 		/// </summary>
 		private SortedList			FieldInfo = new SortedList();
 		/// <summary>
@@ -1473,12 +1474,10 @@ namespace GoScan
 						// Parse barcodes for their content and location within documents
 						foreach(DTK.Barcode.Barcode r in rslts)
 						{
-							// Same first-sight bookkeeping as in the hot-folder path.
-							if(!arBarcodes.Contains(r.BarcodeString))
-							{
-								arBarcodes.Add(r.BarcodeString);
-								arPages.Add(r.Page);
-							}
+							// Unlike the hot-folder path, every barcode read is kept, so each
+							// cover's values are paired from its own first barcode on.
+							arBarcodes.Add(r.BarcodeString);
+							arPages.Add(r.Page);
 							// Unlike the hot-folder path, every page carrying the static value
 							// starts a split. If one page yields the static value twice,
 							// SortedList.Add throws on the duplicate key, the catch below reports
@@ -1549,9 +1548,8 @@ namespace GoScan
 						writer.WriteStartElement("GoScanCoverPage");
 						try
 						{
-							// Pairs fields with barcodes as in the hot-folder path, but a failure
-							// here is swallowed silently, leaving whatever elements were already
-							// written.
+							// Pairs the fields with this cover's own barcodes. A failure here is
+							// swallowed silently, leaving whatever elements were already written.
 							iPageCounter = arPages.IndexOf(iOutputIdx);
 							for(j = 0; j < FieldInfo.Values.Count; j++)
 							{
