@@ -140,32 +140,40 @@ namespace GoScan.Tests
 		public void AutoAnalyzeFillsFieldsAndOkHandsThemBack()
 		{
 			TestEnv env = new TestEnv();
-			env.Source("Scanner", Pages.Sheet("STATIC1", "V1", "V2"));
+			env.Source("Canon DR-C225", Pages.Sheet("STATIC1", "V1", "V2"));
+			env.Source("Epson DS-530", Pages.Sheet("STATIC2", "W1", "W2", "W3"));
 			Seed("1:Sheet");
 			FGoScan f = TestEnv.StartGoScan();
-			string[] types = null;
+			string[] types = null, second = null;
 			string count = null;
+			Func<FCoverSheet, string[]> grid = cs => TestEnv.Get<iGrid>(cs, "igCS").Rows
+				.Select(r => r.Cells["FieldType"].Text + "=" + r.Cells["FieldValue"].Text).ToArray();
 			Dialogs d = Open(f, cs =>
 			{
 				TestEnv.Get<ComboBox>(cs, "cboScanners").SelectedIndex = 0;
 				Press(cs, "cmdAnalyze");
 				TestEnv.Get<iGrid>(cs, "igSheets").SetCurCell(1, 1);
 				Press(cs, "cmdAnalyze");
-				iGrid fields = TestEnv.Get<iGrid>(cs, "igCS");
-				types = fields.Rows.Select(r => r.Cells["FieldType"].Text + "=" + r.Cells["FieldValue"].Text).ToArray();
+				types = grid(cs);
 				count = TestEnv.Get<TextBox>(cs, "txtBC").Text;
+				// A second analysis, from another scanner, erasing the first one's fields.
+				TestEnv.Get<ComboBox>(cs, "cboScanners").SelectedIndex = 1;
+				Press(cs, "cmdAnalyze");
+				second = grid(cs);
 				Press(cs, "cmdOK");
-			});
+			}, Dialogs.Button("OK"), Dialogs.Button("OK"), Dialogs.Button("Yes"));
 			Assert.Equal("Please select a cover sheet prior to analyzing!", d.Messages[0]);
+			Assert.Equal("Erase old settings information?", d.Messages[2]);
 			Assert.Equal(new[] { "Static=STATIC1", "Variable=V1", "Variable=V2" }, types);
 			Assert.Equal("3", count);
+			Assert.Equal(new[] { "Static=STATIC2", "Variable=W1", "Variable=W2", "Variable=W3" }, second);
 			Assert.True(TestEnv.Get<MenuItem>(f, "miCoverSheet").Checked);
-			Assert.Equal("STATIC1", TestEnv.Get<string>(f, "m_sStaticBC"));
+			Assert.Equal("STATIC2", TestEnv.Get<string>(f, "m_sStaticBC"));
 			SortedList info = TestEnv.Get<SortedList>(f, "FieldInfo");
-			Assert.Equal(new[] { "Field-1", "Field-2", "Field-3" }, info.Values.Cast<string>().ToArray());
+			Assert.Equal(new[] { "Field-1", "Field-2", "Field-3", "Field-4" }, info.Values.Cast<string>().ToArray());
 			long saved = 0;
 			new CDBFns().Cmd("SELECT COUNT(*) FROM Settings WHERE ID=1", ref saved);
-			Assert.Equal(3, saved);
+			Assert.Equal(4, saved);
 			f.Dispose();
 		}
 	}

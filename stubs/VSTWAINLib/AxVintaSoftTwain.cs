@@ -46,6 +46,8 @@ namespace AxVSTWAINLib
 		{
 			xferCount = -1;
 			maxImages = -1;
+			// Each Acquire starts from an empty buffer unless a caller turns cleaning off.
+			autoCleanBuffer = 1;
 		}
 
 		public AxHost.State OcxState { get; set; }
