@@ -74,13 +74,17 @@ namespace GoScan.Tests
 			using (new Dialogs(Dialogs.Button("OK")))
 				TestEnv.Call(f, "miHFDir_Click", f, EventArgs.Empty);
 			Assert.Equal(other, new CIni().HotFolder);
+			Label threshold = null;
 			using (new Dialogs(dlg =>
 			{
+				threshold = TestEnv.Get<Label>(dlg, "lblThreshold");
 				TestEnv.Get<NumericUpDown>(dlg, "nudInterval").Value = 7;
 				Dialogs.Button("OK")(dlg);
 			}))
 				TestEnv.Call(f, "miHFSettings_Click", f, EventArgs.Empty);
 			Assert.Equal(7000, TestEnv.Get<Timer>(f, "tmrHotFolder").Interval);
+			// The threshold label is wide enough for its text
+			Assert.InRange(threshold.PreferredWidth, 1, threshold.Width);
 
 			Tiff(Path.Combine(other, "one.tif"), Pages.Text());
 			Poll(f);

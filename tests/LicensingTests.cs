@@ -79,15 +79,19 @@ namespace GoScan.Tests
 		{
 			string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
 			PdfDocumentBuilder b = new PdfDocumentBuilder();
-			foreach (string code in new[] { "A", "B" })
-			{
-				MemoryStream png = new MemoryStream();
-				Pages.Sheet(code).Save(png, System.Drawing.Imaging.ImageFormat.Png);
-				b.AddPage(612, 792).AddPng(png.ToArray(), new PdfRectangle(0, 0, 612, 792));
-			}
+			MemoryStream png = new MemoryStream(), jpeg = new MemoryStream();
+			Pages.Sheet("A").Save(png, System.Drawing.Imaging.ImageFormat.Png);
+			b.AddPage(612, 792).AddPng(png.ToArray(), new PdfRectangle(0, 0, 612, 792));
+			// A JPEG (DCTDecode) page, as colour and grey scanners write them
+			Pages.Sheet("B", "C").Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.AddPage(612, 792).AddJpeg(jpeg.ToArray(), new PdfRectangle(0, 0, 612, 792));
 			File.WriteAllBytes(pdf, b.Build());
 			using (new Dialogs())
-				Assert.Equal(2, new VSTiff(pdf).numImages);
+			{
+				VSTiff doc = new VSTiff(pdf);
+				Assert.Equal(2, doc.numImages);
+				Assert.Equal(Pages.Sheet("B", "C").Height, doc.GetImage(1).Height);
+			}
 		}
 
 		[Fact]

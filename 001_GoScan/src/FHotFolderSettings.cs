@@ -74,13 +74,13 @@ namespace GoScan
 			// 
 			this.lblThreshold.Location = new System.Drawing.Point(12, 14);
 			this.lblThreshold.Name = "lblThreshold";
-			this.lblThreshold.Size = new System.Drawing.Size(200, 16);
+			this.lblThreshold.Size = new System.Drawing.Size(230, 16);
 			this.lblThreshold.TabIndex = 0;
 			this.lblThreshold.Text = "Image threshold (files, 0 = every poll):";
 			// 
 			// nudThreshold
 			// 
-			this.nudThreshold.Location = new System.Drawing.Point(218, 12);
+			this.nudThreshold.Location = new System.Drawing.Point(248, 12);
 			this.nudThreshold.Maximum = new decimal(new int[] { 9999, 0, 0, 0 });
 			this.nudThreshold.Name = "nudThreshold";
 			this.nudThreshold.Size = new System.Drawing.Size(70, 20);
@@ -90,13 +90,13 @@ namespace GoScan
 			// 
 			this.lblInterval.Location = new System.Drawing.Point(12, 40);
 			this.lblInterval.Name = "lblInterval";
-			this.lblInterval.Size = new System.Drawing.Size(200, 16);
+			this.lblInterval.Size = new System.Drawing.Size(230, 16);
 			this.lblInterval.TabIndex = 2;
 			this.lblInterval.Text = "Polling interval (seconds):";
 			// 
 			// nudInterval
 			// 
-			this.nudInterval.Location = new System.Drawing.Point(218, 38);
+			this.nudInterval.Location = new System.Drawing.Point(248, 38);
 			this.nudInterval.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
 			this.nudInterval.Name = "nudInterval";
 			this.nudInterval.Size = new System.Drawing.Size(70, 20);
@@ -104,7 +104,7 @@ namespace GoScan
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.Location = new System.Drawing.Point(132, 70);
+			this.cmdOK.Location = new System.Drawing.Point(162, 70);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(75, 25);
 			this.cmdOK.TabIndex = 4;
@@ -113,7 +113,7 @@ namespace GoScan
 			// 
 			// cmdCancel
 			// 
-			this.cmdCancel.Location = new System.Drawing.Point(213, 70);
+			this.cmdCancel.Location = new System.Drawing.Point(243, 70);
 			this.cmdCancel.Name = "cmdCancel";
 			this.cmdCancel.Size = new System.Drawing.Size(75, 25);
 			this.cmdCancel.TabIndex = 5;
@@ -124,7 +124,7 @@ namespace GoScan
 			// 
 			this.AcceptButton = this.cmdOK;
 			this.CancelButton = this.cmdCancel;
-			this.ClientSize = new System.Drawing.Size(300, 107);
+			this.ClientSize = new System.Drawing.Size(330, 107);
 			this.Controls.Add(this.lblThreshold);
 			this.Controls.Add(this.nudThreshold);
 			this.Controls.Add(this.lblInterval);

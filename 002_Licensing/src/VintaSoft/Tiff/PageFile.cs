@@ -16,7 +16,8 @@ namespace VintaSoft.Tiff
     internal static class PageFile
     {
         /// <summary>
-        /// The pages of the TIFF or PDF at path: for a PDF, the images its pages hold.
+        /// The pages of the TIFF or PDF at path: for a PDF, the images its pages hold (those PdfPig
+        /// turns into PNG, and JPEG ones).
         /// </summary>
         public static List<Bitmap> Load(string path)
         {
@@ -34,6 +35,11 @@ namespace VintaSoft.Tiff
                             if (img.TryGetPng(out png))
                             {
                                 pages.Add(new Bitmap(new MemoryStream(png)));
+                            }
+                            else if (img.RawBytes.Length > 1 && img.RawBytes[0] == 0xFF && img.RawBytes[1] == 0xD8)
+                            {
+                                // A JPEG (DCTDecode) image: its raw bytes are a JPEG file
+                                pages.Add(new Bitmap(new MemoryStream(img.RawMemory.ToArray())));
                             }
                         }
                     }
