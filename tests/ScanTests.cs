@@ -128,6 +128,21 @@ namespace GoScan.Tests
 		}
 
 		[Fact]
+		public void SheetCountBoxTakesDigitsOnly()
+		{
+			TestEnv env = new TestEnv();
+			FGoScan f = TestEnv.StartGoScan();
+			TextBox box = TestEnv.Get<TextBox>(f, "txtPageCount");
+			KeyPressEventArgs letter = new KeyPressEventArgs('O'), digit = new KeyPressEventArgs('1');
+			TestEnv.Call(box, "OnKeyPress", letter);
+			TestEnv.Call(box, "OnKeyPress", digit);
+			Assert.True(letter.Handled);
+			Assert.False(digit.Handled);
+			Assert.Equal(1, TestEnv.Status(f).Count(s => s == "Please enter numeric values only."));
+			f.Dispose();
+		}
+
+		[Fact]
 		public void EmptyFeederAsksForPaper()
 		{
 			TestEnv env = new TestEnv();

@@ -622,6 +622,7 @@ namespace GoScan
 			this.txtPageCount.Name = "txtPageCount";
 			this.txtPageCount.Size = new System.Drawing.Size(38, 20);
 			this.txtPageCount.TabIndex = 99;
+			this.txtPageCount.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPageCount_KeyPress);
 			// 
 			// lblPageCount
 			// 
