@@ -106,6 +106,7 @@ namespace GoScan.Tests
 			string[] names = null;
 			Color[] colors = null;
 			int rowsAfterClear = -1;
+			bool saveOn = false;
 			Dialogs d = Open(f, cs =>
 			{
 				iGrid sheets = TestEnv.Get<iGrid>(cs, "igSheets");
@@ -121,6 +122,10 @@ namespace GoScan.Tests
 				Edit(fields, 1, "FieldName", "");
 				names = fields.Rows.Select(r => r.Cells["FieldName"].Text).ToArray();
 				colors = fields.Rows.Select(r => r.Cells["FieldName"].BackColor).ToArray();
+				// Going from the grid to Save keeps Save on while changes are unsaved.
+				fields.Focus();
+				TestEnv.Get<Button>(cs, "cmdSaveSettings").Focus();
+				saveOn = TestEnv.Get<Button>(cs, "cmdSaveSettings").Enabled;
 				Press(cs, "cmdSaveSettings");
 				Press(cs, "cmdClearTable");
 				rowsAfterClear = fields.Rows.Count;
@@ -133,6 +138,7 @@ namespace GoScan.Tests
 			Assert.Contains(d.Messages, m => m.StartsWith("Blank entries are not allowed in this field!"));
 			Assert.Contains("Empty Field Detected!", d.Captions);
 			Assert.Equal(0, rowsAfterClear);
+			Assert.True(saveOn);
 			f.Dispose();
 		}
 
@@ -160,6 +166,10 @@ namespace GoScan.Tests
 				TestEnv.Get<ComboBox>(cs, "cboScanners").SelectedIndex = 1;
 				Press(cs, "cmdAnalyze");
 				second = grid(cs);
+				// Two fields both reset to output order 0 keep their row order.
+				iGrid fields = TestEnv.Get<iGrid>(cs, "igCS");
+				Edit(fields, 1, "OutputOrder", "1");
+				Edit(fields, 2, "OutputOrder", "1");
 				Press(cs, "cmdOK");
 			}, Dialogs.Button("OK"), Dialogs.Button("OK"), Dialogs.Button("Yes"));
 			Assert.Equal("Please select a cover sheet prior to analyzing!", d.Messages[0]);
@@ -174,6 +184,36 @@ namespace GoScan.Tests
 			long saved = 0;
 			new CDBFns().Cmd("SELECT COUNT(*) FROM Settings WHERE ID=1", ref saved);
 			Assert.Equal(4, saved);
+			f.Dispose();
+		}
+
+		[Fact]
+		public void FailedSheetSaveIsReportedAndWritesNoSettings()
+		{
+			TestEnv env = new TestEnv();
+			env.Source("Scanner", Pages.Sheet("STATIC1", "V1"));
+			Seed("1:Alpha");
+			FGoScan f = TestEnv.StartGoScan();
+			Dialogs d = Open(f, cs =>
+			{
+				TestEnv.Get<ComboBox>(cs, "cboScanners").SelectedIndex = 0;
+				iGrid sheets = TestEnv.Get<iGrid>(cs, "igSheets");
+				TestEnv.Call(cs, "igSheets_CellMouseDown", sheets, new iGCellMouseDownEventArgs(0, 1, new Point(100, 25)));
+				sheets.Controls[0].Text = "Beta";
+				sheets.CommitEditCurCell();
+				Key(cs, Keys.Enter);
+				sheets.SetCurCell(2, 1);
+				// Meanwhile another station takes the new sheet's CSID, with a field of its own.
+				new CDBFns().Cmd("INSERT INTO Sheets VALUES (2, 'Other')");
+				new CDBFns().Cmd("INSERT INTO Settings VALUES (TRUE, 'Static', 'F1', 'S', 1, 2)");
+				Press(cs, "cmdAnalyze");
+				Press(cs, "cmdSaveSettings");
+				Press(cs, "cmdCancel");
+			});
+			Assert.Contains(d.Messages, m => m.StartsWith("Exception in cmdSaveSheets(): "));
+			ArrayList names = new ArrayList();
+			new CDBFns().Cmd("SELECT FieldName FROM Settings WHERE ID=2", ref names);
+			Assert.Equal(new[] { "F1" }, names.Cast<string>().ToArray());
 			f.Dispose();
 		}
 	}

@@ -41,6 +41,10 @@ namespace GoScan.Tests
 			cbo.SelectedIndex = 1;
 			Assert.Contains("Invalid TWAIN Device deleted - removing from list!", TestEnv.Status(f));
 			Assert.Equal(new[] { "Select a scanner", "Scanner Two" }, cbo.Items.Cast<string>().ToArray());
+			// The item after the removed one opens its own source.
+			cbo.SelectedIndex = 1;
+			AxVSTWAINLib.AxVintaSoftTwain tw = TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1");
+			Assert.Equal("Scanner Two", tw.GetSourceProductName(tw.sourceIndex));
 			f.Dispose();
 		}
 
@@ -93,16 +97,30 @@ namespace GoScan.Tests
 			Assert.Equal(70, dev.ScannerBrightness);
 			Assert.Equal("70", TestEnv.Get<Label>(dev, "lblBrightnessValue").Text);
 
-			using (new Dialogs(Click("rbBW", "rbHiRes", "cmdCancel")))
+			using (new Dialogs(dlg =>
+			{
+				TestEnv.Get<RadioButton>(dlg, "rbDoublePage").Checked = true;
+				TestEnv.Get<CheckBox>(dlg, "chkDiscardBlankPage").Checked = true;
+				Click("rbBW", "rbHiRes", "rbLandscape", "cmdCancel")(dlg);
+			}))
 				TestEnv.Call(f, "miScannerSettings_Click", f, EventArgs.Empty);
 			Assert.True(dev.IsColorSel);
 			Assert.Equal(200, dev.Resolution);
+			Assert.False(dev.IsDblPageSel);
+			Assert.False(dev.IsLandscapeSel);
+			Assert.True(TestEnv.Get<RadioButton>(dev, "rbPortrait").Checked);
+			Assert.False(dev.DiscardBlankPages);
+			Assert.False(TestEnv.Get<CheckBox>(dev, "chkDiscardBlankPage").Checked);
 
 			using (new Dialogs(Click("cmdRestore", "cmdOK")))
 				TestEnv.Call(f, "miScannerSettings_Click", f, EventArgs.Empty);
 			Assert.False(dev.IsColorSel);
 			Assert.Equal(300, dev.Resolution);
 			Assert.Equal(0, tw.pixelFlavor);
+
+			// A device with one page size: "Other" stands for it.
+			dev.SetSupportedPageSizes(new System.Collections.SortedList { { 1, "A4LETTER" } });
+			Assert.Equal("A4LETTER", dev.Page);
 			f.Dispose();
 		}
 
@@ -120,6 +138,8 @@ namespace GoScan.Tests
 			}
 			Assert.Contains("Current scanned batch aborted.", TestEnv.Status(f));
 			Assert.Empty(Directory.GetFiles(env.ImageDir));
+			Assert.True(TestEnv.Get<PictureBox>(f, "pbScan").Enabled);
+			Assert.NotEqual(0, TestEnv.Get<AxVSTWAINLib.AxVintaSoftTwain>(f, "VSTwain1").dataSourceState);
 
 			env.Feed(f, Pages.Sheet("D"), Pages.Sheet("E"), Pages.Sheet("F"));
 			TestEnv.Scan(f, Dialogs.Button("Keep"));

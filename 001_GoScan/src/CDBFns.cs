@@ -50,6 +50,7 @@ namespace GoScan
             {
                 lRetVal = 0;
             }
+            finally { oleDbConnection.Close(); }
         }
 
         //*******CMD FOR STRING RETURN
@@ -131,6 +132,7 @@ namespace GoScan
                 oleDbConnection.Close();
             }
             catch{}
+            finally { oleDbConnection.Close(); }
         }
 
         /// <summary>
@@ -164,6 +166,7 @@ namespace GoScan
                 oleDbConnection.Close();
             }
             catch { }
+            finally { oleDbConnection.Close(); }
         }
 
         //    ********CMD FOR DATASET AND ADAPTER RETURNS

@@ -82,7 +82,9 @@ namespace GoScan
                 {
                     if (Convert.ToBoolean(igCS.Cells[iFields, "Selected"].Value))
                     { 
-                        FieldInfo.Add(igCS.Rows[iFields].Cells["OutputOrder"].Value.ToString(), igCS.Rows[iFields].Cells["FieldName"].Value.ToString());
+                        // Keyed by output order as a number, then by row, so orders sort past 9
+                        // and equal orders (both reset to 0) keep both fields.
+                        FieldInfo.Add(Convert.ToInt32(igCS.Rows[iFields].Cells["OutputOrder"].Value) * igCS.Rows.Count + iFields, igCS.Rows[iFields].Cells["FieldName"].Value.ToString());
                         if (igCS.Rows[iFields].Cells["FieldType"].Value.Equals("Static"))
                         {
                             StaticValue = igCS.Rows[iFields].Cells["FieldValue"].Value.ToString();
@@ -185,6 +187,7 @@ namespace GoScan
             }
             finally
             {
+                if (coSheets != null) coSheets.Close();
                 igSheets.EndUpdate();
             }
         }
@@ -403,14 +406,22 @@ namespace GoScan
         {
             try
             {
+                // The source of the item's name, as a device removed from the list shifts the
+                // items after it.
                 vsTwain.sourceIndex = cboScanners.SelectedIndex;
+                for (int i = vsTwain.sourcesCount - 1; i >= 0; i--)
+                    if (vsTwain.GetSourceProductName(i).Equals(cboScanners.SelectedItem))
+                        vsTwain.sourceIndex = i;
                 if (vsTwain.OpenDataSource() == 1 && ValidateDevice() == false)
                 {
                     cboScanners.Items.RemoveAt(cboScanners.SelectedIndex);
                     cboScanners.SelectedIndex = 0;
                 }
             }
-            catch { }
+            catch (Exception exSel)
+            {
+                MessageBox.Show("Exception in cboScanners_SelectedIndexChanged(): " + exSel.Message);
+            }
         }
 
         private bool ValidateDevice()
@@ -433,8 +444,9 @@ namespace GoScan
                 txtStatus.Text = sSaveCS;
                 cmdSaveSheets.Enabled = false;
             }
-            catch
+            catch (Exception exSave)
             {
+                MessageBox.Show("Exception in cmdSaveSheets(): " + exSave.Message);
             }
             finally
             {
@@ -572,7 +584,7 @@ namespace GoScan
                             {
                                 for (int j = 0; j < igCS.Rows.Count; j++)
                                 {
-                                    if (e.RowIndex != j)
+                                    if (e.RowIndex != j && e.ColIndex == (int)FIELD_COLS.eFieldName)
                                     {
                                         if (e.NewValue.Equals(igCS.Rows[j].Cells["FieldName"].Value))
                                         {
@@ -611,7 +623,7 @@ namespace GoScan
         {
             if (fIsNewRecord)
             {
-                cmdSaveSettings.Enabled = false;
+                cmdSaveSettings.Enabled = true;
             }
         }
 
@@ -765,7 +777,7 @@ namespace GoScan
                 }
                 else
                 {
-                    if ((e.RowIndex == 1) && (e.NewValue == null))
+                    if ((e.ColIndex == 1) && (e.NewValue == null))
                     {
                         Msg("Coversheet Naming", "Blank coversheet names not allowed!");
                         e.Result = iGEditResult.Continue;
@@ -1022,7 +1034,9 @@ namespace GoScan
             if (cmdSaveSheets.Enabled == true)
             {
                 cmdSaveSheets_Click(this, e);
-                cmdSaveSheets.Enabled = false;
+                // A failed sheet save leaves its button on; no settings are written for it.
+                if (cmdSaveSheets.Enabled == true)
+                    return;
             }
 
             try

@@ -285,14 +285,16 @@ namespace GoScan
             if (cboPaperSize.SelectedItem != null)
             {
                 sItem = (string)cboPaperSize.SelectedItem;
-                Page = (string)slPS.GetByIndex(slPS.IndexOfValue(sItem));
+                // "Other", shown when the device reports one size or none, stands for the first.
+                if (slPS.Count > 0)
+                    Page = (string)slPS.GetByIndex(Math.Max(slPS.IndexOfValue(sItem), 0));
             }
         }
 
         private void ctbBrightness_ValueChanged(object sender, EventArgs e)
         {
             ScannerBrightness = ctbBrightness.Value;
-            lblBrightnessValue.Text = String.Format("{0:##}", ctbBrightness.Value);
+            lblBrightnessValue.Text = String.Format("{0:#0}", ctbBrightness.Value);
         }
 
         private void cmdOK_Click(object sender, System.EventArgs e)
@@ -324,23 +326,23 @@ namespace GoScan
             }
             Resolution = iResOE;
             IsDblPageSel = fDblPgOE;
-            IsPortraitSel = fPortraitOE;
-            IsLandscapeSel = fLandscapeOE;
+            IsPortraitSel = rbPortrait.Checked = fPortraitOE;
+            IsLandscapeSel = rbLandscape.Checked = fLandscapeOE;
             ScannerBrightness = ctbBrightness.Value = iBrightnessOE;
             NoiseLevel = ctbNoiseLevel.Value = iNoiseLevel;
             IsColorSel = fColorOE;
             IsADFSel = fADFOE;
-            DiscardBlankPages = fDiscardBlanks;
+            DiscardBlankPages = chkDiscardBlankPage.Checked = fDiscardBlanks;
         }
 
         private void rbDoublePage_CheckedChanged(object sender, System.EventArgs e)
         {
-            m_fDblPg = fDblPgOE = true;
+            m_fDblPg = true;
         }
 
         private void rbSinglePage_CheckedChanged(object sender, System.EventArgs e)
         {
-            m_fDblPg = fDblPgOE = false;
+            m_fDblPg = false;
         }
 
         private void cmdCancel_Click(object sender, System.EventArgs e)
@@ -400,7 +402,7 @@ namespace GoScan
         private void ctbNoiseLevel_ValueChanged(object sender, EventArgs e)
         {
             NoiseLevel = ctbNoiseLevel.Value;
-            lblNoisePercentage.Text = String.Format("{0:##}", ctbNoiseLevel.Value);
+            lblNoisePercentage.Text = String.Format("{0:#0}", ctbNoiseLevel.Value);
         }
 
         private void chkDiscardBlankPage_CheckedChanged(object sender, EventArgs e)

@@ -1056,8 +1056,8 @@ namespace GoScan
 				Application.Exit();
 				return;
 			}
-			// The scan button stays disabled until SaveImageFull re-enables it after PostScan, or
-			// until the error branch below does.
+			// The scan button stays disabled until SaveImageFull, or an abort of the batch, re-enables
+			// it after PostScan, or until the error branch below does.
 			ToggleScan(false);
 			VSTwain1.Acquire();
 			// A nonzero errorCode means Acquire failed, so no PostScan batch will re-enable the
@@ -1106,6 +1106,9 @@ namespace GoScan
 							fCancel = true;
 							VSTwain1.maxImages = oSettings.MAX_IMAGES;
 							AuditLog(oIni.sAbortScan, false);
+							// SaveImageFull does not run, so the scan cycle ends here.
+							ToggleScan(true);
+							VSTwain1.OpenDataSource();
 						}
 					}
 					if(!fCancel)
@@ -1550,7 +1553,8 @@ namespace GoScan
 						try
 						{
 							// Pairs the fields with this cover's own barcodes. A failure here is
-							// swallowed silently, leaving whatever elements were already written.
+							// reported as in the hot-folder path, leaving whatever elements were
+							// already written.
 							iPageCounter = arPages.IndexOf(iOutputIdx);
 							for(j = 0; j < FieldInfo.Values.Count; j++)
 							{
@@ -1558,8 +1562,9 @@ namespace GoScan
 									arBarcodes[j+iPageCounter].ToString());
 							}
 						}
-						catch
+						catch(Exception e)
 						{
+							MessageBox.Show("Exception in XML Input/Output Match-up: " + e.Message);
 						}
 						writer.WriteEndElement();
 						writer.WriteEndDocument();
@@ -1942,15 +1947,19 @@ namespace GoScan
 		//-----------------------------------------------------------------
 		private void cboScanners_SelectedIndexChanged(object sender, System.EventArgs e)
 		{			
-			// Index 0 is the placeholder; any other index maps to source index minus one. The
+			// Index 0 is the placeholder; any other item names its source. The
 			// chain below runs in a fixed order: open, validate, apply defaults, load page sizes,
 			// apply dialog choices, then enable the settings menu.
 			bool fStatus = (cboScanners.SelectedIndex > 0) ? true : false;
 			bScannerSelected = fStatus;
 			if(fStatus)
 			{
-				// Preset scanner index
+				// Preset scanner index: the source of the item's name, as a device removed from the
+				// list shifts the items after it.
 				VSTwain1.sourceIndex = cboScanners.SelectedIndex - 1;
+				for(int i = VSTwain1.sourcesCount - 1; i >= 0; i--)
+					if(VSTwain1.GetSourceProductName(i).Equals(cboScanners.SelectedItem))
+						VSTwain1.sourceIndex = i;
 				try
 				{
 					if(VSTwain1.OpenDataSource() == 1)
