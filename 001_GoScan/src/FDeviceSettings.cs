@@ -21,7 +21,7 @@ namespace GoScan
 		private int m_iBrightness;
 		private int iBrightnessOE;
 		private int m_iNoiseLevel;
-		private int iNoiseLevel;
+		private int iNoiseLevelOE;
 		private int m_iSize = -1;
 		private bool m_fADFCap;
 		private bool m_fADF;
@@ -38,7 +38,7 @@ namespace GoScan
 		private bool m_fColor;
 		private bool fColorOE;
 		private bool m_fDiscardBlanks;
-		private bool fDiscardBlanks;
+		private bool fDiscardBlanksOE;
 		private System.Collections.SortedList slPS = new SortedList();
 
 		private System.ComponentModel.IContainer components;
@@ -242,7 +242,7 @@ namespace GoScan
 			}
 			else
 				PageSize = 0;
-			ScannerBrightness = ctbBrightness.Value = BRIGHTNESS_PERCENTAGE;;	
+			ScannerBrightness = ctbBrightness.Value = BRIGHTNESS_PERCENTAGE;	
 			NoiseLevel = ctbNoiseLevel.Value = NOISE_LEVEL;
 			Resolution = iResOE = MED_RES;
 			IsPortraitSel = fPortraitOE = true;
@@ -250,7 +250,7 @@ namespace GoScan
 			IsDblPageSel = fDblPgOE = false;
 			IsColorSel = fColorOE = false;
 			IsADFSel = fADFOE = true;
-			DiscardBlankPages = fDiscardBlanks = false;
+			DiscardBlankPages = fDiscardBlanksOE = false;
 		}
 
 		public void SetSupportedPageSizes(System.Collections.SortedList slPageSizes)
@@ -311,10 +311,10 @@ namespace GoScan
             fPortraitOE = IsPortraitSel;
             fLandscapeOE = IsLandscapeSel;
             iBrightnessOE = m_iBrightness;
-            iNoiseLevel = m_iNoiseLevel;
+            iNoiseLevelOE = m_iNoiseLevel;
             fColorOE = IsColorSel;
             fADFOE = IsADFSel;
-            fDiscardBlanks = DiscardBlankPages;
+            fDiscardBlanksOE = DiscardBlankPages;
         }
 
         private void RestoreOE()
@@ -329,10 +329,10 @@ namespace GoScan
             IsPortraitSel = rbPortrait.Checked = fPortraitOE;
             IsLandscapeSel = rbLandscape.Checked = fLandscapeOE;
             ScannerBrightness = ctbBrightness.Value = iBrightnessOE;
-            NoiseLevel = ctbNoiseLevel.Value = iNoiseLevel;
+            NoiseLevel = ctbNoiseLevel.Value = iNoiseLevelOE;
             IsColorSel = fColorOE;
             IsADFSel = fADFOE;
-            DiscardBlankPages = chkDiscardBlankPage.Checked = fDiscardBlanks;
+            DiscardBlankPages = chkDiscardBlankPage.Checked = fDiscardBlanksOE;
         }
 
         private void rbDoublePage_CheckedChanged(object sender, System.EventArgs e)
