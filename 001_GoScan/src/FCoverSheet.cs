@@ -353,26 +353,26 @@ namespace GoScan
                 {
                     MessageBox.Show("Exception error while extracting barcode values: " + e2.Message);
                 }
-                iGDropDownList IGComboBox = new iGDropDownList();
+                iGDropDownList ComboOrder = new iGDropDownList();
                 igCS.BeginUpdate();
 
                 iGCellStyle c1 = igCS.Cols["OutputOrder"].CellStyle;
                 //set celltype to DropDown so that the DropDownControl can be shown as specified
                 c1.Type = iGCellType.DropDown;
-                c1.DropDownControl = IGComboBox;
+                c1.DropDownControl = ComboOrder;
                 c1.TextAlign = iGContentAlignment.MiddleRight;
                 //only allows DropDownControl to specify the cell's value
                 c1.TypeFlags = iGCellTypeFlags.NoKeyEdit;
                 //add content to the DropDownList
 
-                iGDropDownList c2IGComboBox = new iGDropDownList();
-                c2IGComboBox.Items.Add("Static");
-                c2IGComboBox.Items.Add("Variable");
+                iGDropDownList ComboType = new iGDropDownList();
+                ComboType.Items.Add("Static");
+                ComboType.Items.Add("Variable");
 
                 iGCellStyle c2 = igCS.Cols["FieldType"].CellStyle;
                 //set celltype to DropDown so that the DropDownControl can be shown as specified
                 c2.Type = iGCellType.DropDown;
-                c2.DropDownControl = c2IGComboBox;
+                c2.DropDownControl = ComboType;
 
                 iGCellStyle c3 = igCS.Cols["Selected"].CellStyle;
                 c3.Type = iGCellType.CheckBox;
@@ -380,17 +380,17 @@ namespace GoScan
                 //check returned barcodes
                 for (int i1 = 1; i1 <= ArrayBarCode.Count; i1++)
                 {
-                    IGComboBox.Items.Add(i1.ToString());
+                    ComboOrder.Items.Add(i1.ToString());
                     igCS.Rows.Add();
                     i = i1 - 1;
                     igCS.Rows[i].Cells["Selected"].Value = true;
-                    igCS.Rows[i].Cells["FieldType"].Value = c2IGComboBox.Items[1].Value;
+                    igCS.Rows[i].Cells["FieldType"].Value = ComboType.Items[1].Value;
                     igCS.Rows[i].Cells["FieldName"].Value = "Field-" + i1.ToString();
                     igCS.Rows[i].Cells["FieldValue"].Value = ArrayBarCode[i];
                     igCS.Rows[i].Cells["OutputOrder"].Value = i1;
                 }
                 //Reset the first row to a static field so that it can contain a factility name, etc.
-                igCS.Rows[0].Cells["FieldType"].Value = c2IGComboBox.Items[0].Value;
+                igCS.Rows[0].Cells["FieldType"].Value = ComboType.Items[0].Value;
 
                 igCS.EndUpdate();
             }
@@ -531,7 +531,7 @@ namespace GoScan
                 }
                 else
                 {
-                    if (igCS.Cells[e.RowIndex, 1].ToString().Equals("Variable") && igCS.Cells[e.RowIndex, 2].ToString().Length > 0)
+                    if (igCS.Cells[e.RowIndex, (int)FIELD_COLS.eType].ToString().Equals("Variable") && igCS.Cells[e.RowIndex, (int)FIELD_COLS.eFieldName].ToString().Length > 0)
                     {
                         fEmpty = false;
                     }
@@ -877,7 +877,7 @@ namespace GoScan
             }
         }
 
-        #region MagicGridView helper methods
+        #region iGrid helper methods
 
         private void StartEditEmptyRow(int colIndex)
         {
@@ -961,7 +961,7 @@ namespace GoScan
         private string GetCurrentSheetName()
         {
             string sCore = "";
-            int iPtr = Convert.ToInt32(igSheets.CurRow.Index);
+            int iPtr = igSheets.CurRow.Index;
             if (iPtr > 0)
             {
                 sCore = igSheets.Rows[iPtr].Cells["Name"].ToString();
@@ -977,7 +977,7 @@ namespace GoScan
             {
                 if (igSheets.CurRow != null)
                 {
-                    iPtr = Convert.ToInt32(igSheets.CurRow.Index);
+                    iPtr = igSheets.CurRow.Index;
                     if (iPtr > 0)
                     {
                         newID = Convert.ToInt32(igSheets.Rows[iPtr].Cells["CSID"].Value);
