@@ -1143,7 +1143,7 @@ namespace GoScan
 			// field XML. It then moves everything staged in TmpZone to ImageDir with receipts and
 			// optional FTP upload.
 			int		i, j;
-			int		iFaceCnt;
+			int		iNextSplit;
 			int		iIdx = 0;
 			ToggleScan(false);
 
@@ -1194,7 +1194,7 @@ namespace GoScan
 				// orientation-based choice above.
 				oBar.ScanPage = 0;
 				// Read barcodes into array..
-				rslts = oBar.Read((sDSN));
+				rslts = oBar.Read(sDSN);
 				// Collect handy info needed for other routines..
 				if(rslts.Length > 0)
 				{
@@ -1245,10 +1245,10 @@ namespace GoScan
 					for(i = 0; i < slSplits.Count; i++)
 					{
 						// Get number of pages been (from barcode to barcode
-						if((iFaceCnt = i + 1) < slSplits.Count)
+						if((iNextSplit = i + 1) < slSplits.Count)
 						{
 							// This returns pages you want to save from barcode page marker to next barcode page marker
-							iRelPageCount = Convert.ToInt32(slSplits.GetKey(iFaceCnt)) - Convert.ToInt32(slSplits.GetKey(i));
+							iRelPageCount = Convert.ToInt32(slSplits.GetKey(iNextSplit)) - Convert.ToInt32(slSplits.GetKey(i));
 						}
 						else
 						{
@@ -1950,7 +1950,7 @@ namespace GoScan
 			// Index 0 is the placeholder; any other item names its source. The
 			// chain below runs in a fixed order: open, validate, apply defaults, load page sizes,
 			// apply dialog choices, then enable the settings menu.
-			bool fStatus = (cboScanners.SelectedIndex > 0) ? true : false;
+			bool fStatus = cboScanners.SelectedIndex > 0;
 			bScannerSelected = fStatus;
 			if(fStatus)
 			{
